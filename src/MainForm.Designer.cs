@@ -60,6 +60,7 @@ namespace SerialVirtualScreen
             this.progressBar1 = new System.Windows.Forms.ProgressBar();
             this.btnOpenFile = new System.Windows.Forms.Button();
             this.serialPort2 = new System.IO.Ports.SerialPort(this.components);
+            this.timer1 = new System.Windows.Forms.Timer(this.components);
             this.ssBottom.SuspendLayout();
             this.SuspendLayout();
             // 
@@ -369,6 +370,11 @@ namespace SerialVirtualScreen
             this.btnOpenFile.UseVisualStyleBackColor = true;
             this.btnOpenFile.Click += new System.EventHandler(this.btnOpenFileClick);
             // 
+            // timer1
+            // 
+            this.timer1.Interval = 50;
+            this.timer1.Tick += new System.EventHandler(this.Timer1Tick);
+            // 
             // MainForm
             // 
             this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 12F);
@@ -422,6 +428,7 @@ namespace SerialVirtualScreen
         #endregion
         
         private System.IO.Ports.SerialPort serialPort2;
+        private System.Windows.Forms.Timer timer1;
         private System.Windows.Forms.Button btnOpenFile;
         private System.Windows.Forms.ProgressBar progressBar1;
         private System.Windows.Forms.Button ispDownLoad;

@@ -319,14 +319,14 @@ namespace SerialVirtualScreen
 			serialPort2.Parity = Parity.Even;		//IAP suport Even Parity only
 			serialPort2.DataBits = 8;				//IAP suport 8 databits only
 			serialPort2.StopBits = StopBits.One;	//IAP suport 1 stop bit only
-			serialPort2.ReceivedBytesThreshold = 1;
+			// ReceivedBytesThreshold stays at its default of 1: Mono's setter throws NotImplementedException.
 			serialPort2.ReadTimeout = -1;
 
 			
 			serialPort2.Open();
 			// Bytes left over from the board's normal output are discarded, so the first Read sees
 			// only the bootloader reply.
-			serialPort2.ReadExisting();
+			serialPort2.DiscardInBuffer();
 		}
 		void btnispDownLoadClick(object sender, System.EventArgs e)
 		{
@@ -334,7 +334,7 @@ namespace SerialVirtualScreen
 			// IsOpen check.
 			if (serialPort2.IsOpen)
 			{
-				serialPort2.ReadExisting();
+				serialPort2.DiscardInBuffer();
 				serialPort2.Close();
 				return;
 			}
@@ -392,7 +392,7 @@ namespace SerialVirtualScreen
 			serialPort2.RtsEnable = false;
 			serialPort2.DtrEnable = true;
 			serialPort2.DtrEnable = false;
-			serialPort2.ReadExisting();
+			serialPort2.DiscardInBuffer();
 			
 			// 0x7F is the sync byte; any reply other than 0x79 aborts before anything is erased.
 			if(0x79 != sendCmd(0x7F))//进入BOOTLOADER 返回值
@@ -455,7 +455,7 @@ namespace SerialVirtualScreen
 				Application.DoEvents();
 			}
 			this.Invoke(MyInvokeType, new object[] { "编程结束" });
-			serialPort2.ReadExisting();
+			serialPort2.DiscardInBuffer();
 			serialPort2.Close();
 			disableAndEnableKeys(true);
 			
@@ -484,6 +484,9 @@ namespace SerialVirtualScreen
 			cmbPortParity.SelectedIndex = 0;
 			cmbPortDataBits.SelectedIndex = 0;
 			cmbPortStopBits.SelectedIndex = 0;
+
+			// Only on Mono: on .NET the DataReceived event reads the port, and two readers would race.
+			timer1.Enabled = Type.GetType("Mono.Runtime") != null;
 		}
 		#endregion
 
@@ -720,6 +723,13 @@ namespace SerialVirtualScreen
 			this.Invoke(DelegatePortVariable, serialPort1.ReadExisting());
 			portListening=false;
 		}
+
+		// Mono never raises DataReceived, so there timer1 polls the port and calls the handler.
+		void Timer1Tick(object sender, System.EventArgs e)
+		{
+			if(serialPort1.IsOpen && serialPort1.BytesToRead > 0)
+				serialPortReceivedHandler(serialPort1, null);
+		}
 		#endregion
 
 		#region 串口打开关闭命令
@@ -750,7 +760,7 @@ namespace SerialVirtualScreen
 					Application.DoEvents();
 				}
 				
-				this.serialPort1.ReadExisting();
+				this.serialPort1.DiscardInBuffer();
 				this.serialPort1.Close();
 				serialPort1FlagTemp = serialPort1.IsOpen;
 				this.btnReset.ForeColor = System.Drawing.Color.Black;
@@ -824,13 +834,13 @@ namespace SerialVirtualScreen
 				// Text from the board is decoded as GB2312, so Chinese characters on its screen
 				// show correctly.
 				this.serialPort1.Encoding = System.Text.Encoding.GetEncoding("GB2312");
+
+				// The delegate must be set before data arrives, since the handler invokes it.
+				DelegatePortVariable = new DelegatePort(this.Port);
+
 				this.serialPort1.Open();
 				serialPort1FlagTemp = serialPort1.IsOpen;
-				this.serialPort1.ReadExisting();
-
-				// The delegate must be set before data arrives, since the handler invokes it; Open
-				// already happened above.
-				DelegatePortVariable = new DelegatePort(this.Port);
+				this.serialPort1.DiscardInBuffer();
 
 				this.btnOpenSerial.Text = "CLOSE";
 				this.cmbPortName.Enabled = false;

@@ -5,6 +5,9 @@
 using System;
 using System.Linq;
 using System.IO.Ports;
+using System.Drawing;
+using System.Reflection;
+using System.Threading;
 using System.Windows.Forms;
 using Xunit;
 namespace SerialVirtualScreen.Tests
@@ -35,6 +38,39 @@ namespace SerialVirtualScreen.Tests
 			return Find<StatusStrip>("ssBottom").Items["tsslblPortInfo"].Text;
 		}
 
+		void Click(string name)
+		{
+			Find<Button>(name).PerformClick();
+		}
+
+		// 处理窗口消息直到条件成立，最多等待 ms 毫秒
+		bool WaitFor(Func<bool> condition, int ms)
+		{
+			DateTime end = DateTime.Now.AddMilliseconds(ms);
+			while (!condition())
+			{
+				if (DateTime.Now > end) return false;
+				Application.DoEvents();
+				Thread.Sleep(10);
+			}
+			return true;
+		}
+
+		// 打开串口，等开发板的屏幕显示到 LCD 上
+		TextBox OpenAndWaitForScreen()
+		{
+			TextBox txtLCD = Find<TextBox>("txtLCD");
+			Click("btnOpenSerial");
+			txtLCD.Text = "";
+			Assert.True(WaitFor(() => txtLCD.Text.Contains("示例开发板"), 2500));
+			return txtLCD;
+		}
+
+		void Invoke(string method, params object[] args)
+		{
+			typeof(MainForm).GetMethod(method, BindingFlags.Instance | BindingFlags.NonPublic).Invoke(form, args);
+		}
+
 		[Fact]
 		public void StartListsPortsWithDefaultSettings()
 		{
@@ -48,6 +84,98 @@ namespace SerialVirtualScreen.Tests
 			Assert.Equal("8bit", Find<ComboBox>("cmbPortDataBits").Text);
 			Assert.Equal("1bit", Find<ComboBox>("cmbPortStopBits").Text);
 			Assert.Equal(string.Format("共检测到{0}个串口设备！", ports.Length), Status());
+		}
+
+		[Fact]
+		public void OpenShowsBoardScreenAndCloseTurnsBack()
+		{
+			string port = Find<ComboBox>("cmbPortName").Text;
+			string[] boxes = { "cmbPortName", "cmbPortBaudRate", "cmbPortParity", "cmbPortDataBits", "cmbPortStopBits" };
+			TextBox txtLCD = OpenAndWaitForScreen();
+
+			Assert.Equal("CLOSE", Find<Button>("btnOpenSerial").Text);
+			Assert.All(boxes, name => Assert.False(Find<ComboBox>(name).Enabled));
+			Assert.Equal(port + "串口设备打开成功！", Status());
+			Assert.Contains(txtLCD.Text, Find<TextBox>("txtLog").Text);
+
+			Click("btnOpenSerial");
+			Assert.Equal("OPEN", Find<Button>("btnOpenSerial").Text);
+			Assert.All(boxes, name => Assert.True(Find<ComboBox>(name).Enabled));
+			Assert.Equal(port + "串口设备关闭成功！", Status());
+		}
+
+		[Fact]
+		public void KeysSendShortAndLongPresses()
+		{
+			TextBox txtLCD = OpenAndWaitForScreen();
+			Click("btnKey3");
+			Assert.True(WaitFor(() => txtLCD.Text.Contains("KEY3 短按"), 2000));
+
+			Invoke("MainForm_KeyDown", form, new KeyEventArgs(Keys.ShiftKey));
+			for (int i = 0; i < 8; i++) Assert.Equal(Color.Red, Find<Button>("btnKey" + i).ForeColor);
+			Click("btnKey5");
+			Assert.True(WaitFor(() => txtLCD.Text.Contains("KEY5 长按"), 2000));
+
+			Invoke("MainForm_KeyUp", form, new KeyEventArgs(Keys.ShiftKey));
+			for (int i = 0; i < 8; i++) Assert.Equal(Color.Black, Find<Button>("btnKey" + i).ForeColor);
+		}
+
+		[Fact]
+		public void ResetHoldsAndReleasesBoard()
+		{
+			TextBox txtLCD = OpenAndWaitForScreen();
+			Button btnReset = Find<Button>("btnReset");
+
+			btnReset.PerformClick();
+			Assert.Equal(Color.Red, btnReset.ForeColor);
+			WaitFor(() => false, 200);		//先收完复位前已发出的帧
+			txtLCD.Text = "";
+			Assert.False(WaitFor(() => txtLCD.Text != "", 1500));
+
+			btnReset.PerformClick();
+			Assert.Equal(Color.Black, btnReset.ForeColor);
+			Assert.True(WaitFor(() => txtLCD.Text.Contains("示例开发板"), 2000));
+		}
+
+		[Fact]
+		public void ClearEmptiesLog()
+		{
+			Click("btnClear");
+			Assert.Equal("", Find<TextBox>("txtLog").Text);
+		}
+
+		[Fact]
+		public void PortShowsOnlyWholeFrames()
+		{
+			TextBox txtLCD = Find<TextBox>("txtLCD");
+			TextBox txtLog = Find<TextBox>("txtLog");
+			Click("btnOpenSerial");
+			MainForm.ScreenBuff.Clear();
+			txtLCD.Text = "";
+
+			// 帧分两次到达，0x03 到达后才显示；0x02 之前的字符丢弃
+			form.Port("noise\u0002AB");
+			Assert.Equal("", txtLCD.Text);
+			form.Port("C\u0003");
+			Assert.Equal("ABC", txtLCD.Text);
+			Assert.EndsWith("ABC\r\n", txtLog.Text);
+
+			// 日志超过 10000 个字符时先清空，再加入下一帧
+			txtLog.Text = new string('x', 10001);
+			form.Port("\u0002D\u0003");
+			Assert.Equal("D\r\n", txtLog.Text);
+		}
+
+		[Fact]
+		public void SubCtrlMainEnablesAllControls()
+		{
+			string[] names = { "btnKey0", "btnKey1", "btnKey2", "btnKey3", "btnKey4", "btnKey5", "btnKey6", "btnKey7",
+				"cmbPortName", "cmbPortBaudRate", "cmbPortParity", "cmbPortDataBits", "cmbPortStopBits",
+				"btnOpenSerial", "btnClear", "btnReset", "ispDownLoad" };
+			foreach (string name in names) Find<Control>(name).Enabled = false;
+
+			form.subCtrlMain(0);
+			Assert.All(names, name => Assert.True(Find<Control>(name).Enabled));
 		}
 	}
 }
