@@ -27,6 +27,7 @@ namespace SerialVirtualScreen.Stubs
 		class Restart : Exception { }
 
 		static BlockingCollection<int> input = new BlockingCollection<int>();
+		static int pending = -1;			//复位后重新启动时，留给新模式的字节
 		static Stream output = Console.OpenStandardOutput();
 		static Encoding gb2312 = Encoding.GetEncoding("GB2312");
 
@@ -81,12 +82,12 @@ namespace SerialVirtualScreen.Stubs
 		/// <summary>
 		/// Reads the lines that serialline.c appended since the last call. A line with DTR set holds
 		/// the board in reset; the first line without it releases the board, which then restarts in
-		/// the mode that RTS selects.
+		/// the mode that RTS selects, and this returns true.
 		/// </summary>
-		static void readModemLines()
+		static bool readModemLines()
 		{
 			string name = Environment.GetEnvironmentVariable("MODEM_LINES");
-			if (name == null || !File.Exists(name)) return;
+			if (name == null || !File.Exists(name)) return false;
 
 			string text;
 			using (FileStream fs = new FileStream(name, FileMode.Open, FileAccess.Read, FileShare.ReadWrite))
@@ -95,7 +96,7 @@ namespace SerialVirtualScreen.Stubs
 				text = new StreamReader(fs, Encoding.ASCII).ReadToEnd();
 			}
 			int end = text.LastIndexOf('\n');	//只处理完整的行
-			if (end < 0) return;
+			if (end < 0) return false;
 			modemOffset += end + 1;
 
 			bool restart = false;
@@ -113,25 +114,31 @@ namespace SerialVirtualScreen.Stubs
 					restart = true;
 				}
 			}
-			if (restart && !held) throw new Restart();
+			return restart && !held;
 		}
 
 		/// <summary>
-		/// The next byte for the running mode: it sends the screen when a second has passed, drops
+		/// The next byte for the board: running, it sends the screen when a second has passed; it drops
 		/// what comes during reset, and exits when stdin closes.
 		/// </summary>
 		static byte next()
 		{
 			while (true)
 			{
-				readModemLines();
+				if (readModemLines()) throw new Restart();
 				if (!held && !bootloader && DateTime.Now >= nextScreen) sendScreen();
 
-				int b;
-				if (!input.TryTake(out b, 50)) continue;
+				int b = pending;
+				pending = -1;
+				if (b == -1 && !input.TryTake(out b, 50)) continue;
 				if (b < 0) Environment.Exit(0);
 
-				readModemLines();
+				// 字节在复位线之后写入，所以先读复位线；重新启动时这个字节属于新模式
+				if (readModemLines())
+				{
+					pending = b;
+					throw new Restart();
+				}
 				if (!held) return (byte)b;
 			}
 		}
