@@ -83,11 +83,11 @@ namespace SerialVirtualScreen
 											Convert.ToChar(bufHex[i + 10 + j * 2]).ToString(), 16);
 							bytecount++;
 						}
-						// This jumps to the next record: 1 colon, (length + 5) * 2 hex digits for
-						// length, address, type, data and checksum, and 2 for CR LF. For example,
-						// length 16 gives (16 + 5) * 2 + 3 = 45 characters. Files with LF-only
-						// line ends land one character past the next colon.
-						i = i + (length + 5) * 2+3;//其中回车和换行是2013-03-23修改的
+						// This jumps just past the record: 1 colon and (length + 5) * 2 hex digits for
+						// length, address, type, data and checksum. For example, length 16 gives
+						// (16 + 5) * 2 + 1 = 43 characters. The line end, CR LF or LF alone, is then
+						// skipped on the way to the next colon.
+						i = i + (length + 5) * 2+1;//行尾（回车换行或只有换行）在查找下一个冒号时跳过
 					}
 					else //找到最后一句(应该为 ":00000001FF")
 					{

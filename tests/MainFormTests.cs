@@ -3,6 +3,8 @@
  */
 
 using System;
+using System.IO;
+using System.Text;
 using System.Linq;
 using System.IO.Ports;
 using System.Drawing;
@@ -66,9 +68,64 @@ namespace SerialVirtualScreen.Tests
 			return txtLCD;
 		}
 
-		void Invoke(string method, params object[] args)
+		object Invoke(string method, params object[] args)
 		{
-			typeof(MainForm).GetMethod(method, BindingFlags.Instance | BindingFlags.NonPublic).Invoke(form, args);
+			return typeof(MainForm).GetMethod(method, BindingFlags.Instance | BindingFlags.NonPublic).Invoke(form, args);
+		}
+
+		// RESET 按两次，开发板重新启动（离开 bootloader），屏幕回到 LCD 上
+		void ResetBoard()
+		{
+			TextBox txtLCD = Find<TextBox>("txtLCD");
+			Click("btnReset");
+			Assert.Equal(Color.Red, Find<Button>("btnReset").ForeColor);
+			Click("btnReset");
+			txtLCD.Text = "";
+			Assert.True(WaitFor(() => txtLCD.Text.Contains("示例开发板"), 2500));
+		}
+
+		// 600 字节的程序，和它的 hex 文件：扩展地址记录 04，每条 16 字节的数据记录，启动地址记录 05，结束记录
+		static byte[] Program = Enumerable.Range(0, 600).Select(i => (byte)(i * 7 + 1)).ToArray();
+
+		static string Record(int address, int type, params byte[] data)
+		{
+			StringBuilder line = new StringBuilder();
+			int sum = data.Length + (address >> 8) + (address & 0xFF) + type;
+			line.AppendFormat(":{0:X2}{1:X4}{2:X2}", data.Length, address, type);
+			foreach (byte b in data)
+			{
+				line.AppendFormat("{0:X2}", b);
+				sum += b;
+			}
+			return line.AppendFormat("{0:X2}", -sum & 0xFF).ToString();
+		}
+
+		static string WriteFile(string extension, byte[] bytes)
+		{
+			string path = Path.Combine(Path.GetTempPath(), Guid.NewGuid() + extension);
+			File.WriteAllBytes(path, bytes);
+			return path;
+		}
+
+		static byte[] Hex(string lineEnd)
+		{
+			StringBuilder hex = new StringBuilder(Record(0, 4, 0x08, 0x00) + lineEnd);
+			for (int address = 0; address < Program.Length; address += 16)
+				hex.Append(Record(address, 0, Program.Skip(address).Take(16).ToArray()) + lineEnd);
+			hex.Append(Record(0, 5, 0x08, 0x00, 0x00, 0x00) + lineEnd);
+			return Encoding.ASCII.GetBytes(hex.Append(Record(0, 1) + lineEnd).ToString());
+		}
+
+		// 模拟“文件...”选中文件，按 ISP下载，返回开发板 flash 中的内容
+		byte[] Flash(string fileName)
+		{
+			string boardFlash = Environment.GetEnvironmentVariable("BOARD_FLASH");
+			File.Delete(boardFlash);
+			typeof(MainForm).GetField("FileName", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(form, fileName);
+			Click("ispDownLoad");
+			File.Delete(fileName);
+			Assert.EndsWith("编程结束", Find<TextBox>("txtLog").Text);
+			return File.ReadAllBytes(boardFlash);
 		}
 
 		[Fact]
@@ -176,6 +233,34 @@ namespace SerialVirtualScreen.Tests
 
 			form.subCtrlMain(0);
 			Assert.All(names, name => Assert.True(Find<Control>(name).Enabled));
+		}
+
+		[Fact]
+		public void IspDownloadFlashesHexAndBinFiles()
+		{
+			byte[] image = Program.Concat(Enumerable.Repeat((byte)0xFF, 768 - 600)).ToArray();
+
+			// 显示串口打开时下载 hex 文件，结束后重新打开显示串口
+			OpenAndWaitForScreen();
+			Assert.Equal(image, Flash(WriteFile(".hex", Hex("\r\n"))));
+			ResetBoard();
+
+			// 显示串口关闭时下载 bin 文件
+			Click("btnOpenSerial");
+			Assert.Equal(image, Flash(WriteFile(".bin", Program)));
+			Click("btnOpenSerial");
+			ResetBoard();
+		}
+
+		[Fact]
+		public void HexToBinReadsLfOnlyFilesLikeCrLf()
+		{
+			string crlf = WriteFile(".hex", Hex("\r\n"));
+			string lf = WriteFile(".hex", Hex("\n"));
+			Assert.Equal(Program, (byte[])Invoke("hextobin", crlf));
+			Assert.Equal(Program, (byte[])Invoke("hextobin", lf));
+			File.Delete(crlf);
+			File.Delete(lf);
 		}
 	}
 }
