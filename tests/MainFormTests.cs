@@ -58,14 +58,19 @@ namespace SerialVirtualScreen.Tests
 			return true;
 		}
 
-		// 打开串口，等开发板的屏幕显示到 LCD 上
-		TextBox OpenAndWaitForScreen()
+		// 清空 LCD，等开发板的屏幕重新显示到 LCD 上，最多等待 ms 毫秒
+		TextBox WaitForScreen(int ms)
 		{
 			TextBox txtLCD = Find<TextBox>("txtLCD");
-			Click("btnOpenSerial");
 			txtLCD.Text = "";
-			Assert.True(WaitFor(() => txtLCD.Text.Contains("示例开发板"), 2500));
+			Assert.True(WaitFor(() => txtLCD.Text.Contains("示例开发板"), ms));
 			return txtLCD;
+		}
+
+		TextBox OpenAndWaitForScreen()
+		{
+			Click("btnOpenSerial");
+			return WaitForScreen(2500);
 		}
 
 		object Invoke(string method, params object[] args)
@@ -76,12 +81,10 @@ namespace SerialVirtualScreen.Tests
 		// RESET 按两次，开发板重新启动（离开 bootloader），屏幕回到 LCD 上
 		void ResetBoard()
 		{
-			TextBox txtLCD = Find<TextBox>("txtLCD");
 			Click("btnReset");
 			Assert.Equal(Color.Red, Find<Button>("btnReset").ForeColor);
 			Click("btnReset");
-			txtLCD.Text = "";
-			Assert.True(WaitFor(() => txtLCD.Text.Contains("示例开发板"), 2500));
+			WaitForScreen(2500);
 		}
 
 		// 600 字节的程序，和它的 hex 文件：扩展地址记录 04，每条 16 字节的数据记录，启动地址记录 05，结束记录
@@ -191,7 +194,7 @@ namespace SerialVirtualScreen.Tests
 
 			btnReset.PerformClick();
 			Assert.Equal(Color.Black, btnReset.ForeColor);
-			Assert.True(WaitFor(() => txtLCD.Text.Contains("示例开发板"), 2000));
+			WaitForScreen(2000);
 		}
 
 		[Fact]
