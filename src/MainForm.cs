@@ -298,9 +298,7 @@ namespace SerialVirtualScreen
 		{
 			if(serialPort1Flag)
 			{//To release COM1 port was using by serialPort1
-				// The receive handler blocks in Invoke until the UI thread runs Port. DoEvents
-				// lets that happen, so the flag clears before Close; otherwise this loop would
-				// never exit.
+				// This waits for a receive in progress to finish its read before Close.
 				while(portListening)
 				{
 					Application.DoEvents();
@@ -715,12 +713,14 @@ namespace SerialVirtualScreen
 		#region 串口数据的接收
 		/// <summary>
 		/// This runs on the serial port's worker thread, so the text is passed to Port on the UI
-		/// thread through Invoke. portListening marks that window for code that closes the port.
+		/// thread through BeginInvoke, which does not wait for the UI thread; a Close there thus
+		/// never waits on a handler that waits on it. portListening marks the read for code that
+		/// closes the port.
 		/// </summary>
 		private void serialPortReceivedHandler(object sender, SerialDataReceivedEventArgs e)
 		{
 			portListening=true;
-			this.Invoke(DelegatePortVariable, serialPort1.ReadExisting());
+			this.BeginInvoke(DelegatePortVariable, serialPort1.ReadExisting());
 			portListening=false;
 		}
 
@@ -753,8 +753,7 @@ namespace SerialVirtualScreen
 
 			if(this.serialPort1.IsOpen)
 			{
-				// This waits for an in-progress receive to finish being handed to the UI thread
-				// before closing. Otherwise Close and the blocked Invoke would wait on each other.
+				// This waits for a receive in progress to finish its read before closing.
 				while(portListening)
 				{
 					Application.DoEvents();
@@ -826,8 +825,9 @@ namespace SerialVirtualScreen
 				this.serialPort1.DtrEnable = false;
 				this.serialPort1.RtsEnable = true;
 
-				// The handler is added on every open and never removed, so each reopen adds
-				// another subscription.
+				// The handler is removed before it is added, so a reopen keeps one subscription.
+				this.serialPort1.DataReceived -= 
+					new SerialDataReceivedEventHandler(serialPortReceivedHandler);
 				this.serialPort1.DataReceived += 
 					new SerialDataReceivedEventHandler(serialPortReceivedHandler);
 
