@@ -46,15 +46,17 @@ namespace SerialVirtualScreen
 		 */
 		byte[] hextobin(String filename)
 		{
-			// The hex image is read whole into memory; dest is sized to the file length because a
-			// hex file always holds more text characters than the binary bytes it encodes.
-			FileStream fs = new FileStream(filename, FileMode.Open, FileAccess.ReadWrite);
+			// The hex image is read whole into memory; dest is sized to the file length, since a
+			// hex file holds more text characters than the binary bytes it encodes, and grows
+			// where a record lies beyond it.
+			FileStream fs = new FileStream(filename, FileMode.Open, FileAccess.Read, FileShare.Read);
 			byte[] bufHex = new byte[fs.Length];fs.Read(bufHex,0,bufHex.Length);
 			byte[] dest = new byte[fs.Length];
 			int bytecount = 0;
 			int i = 0;
 			int length = 0;
 			int address = 0;
+			int upperAddress = 0;	//扩展线性地址记录 04 给出的高位地址
 
 			while (i<bufHex.Length)
 			{
@@ -66,22 +68,22 @@ namespace SerialVirtualScreen
 					length = Convert.ToInt32(Convert.ToChar(bufHex[i + 1]).ToString() +
 											Convert.ToChar(bufHex[i + 2]).ToString(), 16);
 
-					// The address is only the 16-bit offset field, so data is placed at its offset
-					// within dest and any higher address bits from extended-address records are
-					// not applied.
-					address = Convert.ToInt32(Convert.ToChar(bufHex[i + 3]).ToString() +
+					// The 16-bit offset field is added to the upper address from the last 04 record,
+					// so data is placed at its place in flash counted from 0x08000000.
+					address = upperAddress + Convert.ToInt32(Convert.ToChar(bufHex[i + 3]).ToString() +
 											  Convert.ToChar(bufHex[i + 4]).ToString() +
 											  Convert.ToChar(bufHex[i + 5]).ToString() +
 											  Convert.ToChar(bufHex[i + 6]).ToString(), 16);
 
 					if (length > 0)
 					{
+						if (address + length > dest.Length) Array.Resize(ref dest, address + length);
 						for (int j = 0; j < length; j++)
 						{
 							dest[address + j] =
 								Convert.ToByte(Convert.ToChar(bufHex[i + 9 + j * 2]).ToString() +
 											Convert.ToChar(bufHex[i + 10 + j * 2]).ToString(), 16);
-							bytecount++;
+							bytecount = Math.Max(bytecount, address + j + 1);
 						}
 						// This jumps just past the record: 1 colon and (length + 5) * 2 hex digits for
 						// length, address, type, data and checksum. For example, length 16 gives
@@ -95,6 +97,13 @@ namespace SerialVirtualScreen
 						i = bufHex.Length;
 					}
 				}
+				else if (bufHex[i] == ':' && bufHex[i + 8] == '4')	//扩展线性地址记录
+				{
+					// The ISP writes from 0x08000000, so of the upper 16 bits only the low byte counts:
+					// 0800 gives 0 and 0801 gives 0x10000.
+					upperAddress = (Convert.ToInt32(Encoding.ASCII.GetString(bufHex, i + 9, 4), 16) & 0xFF) << 16;
+					i++;
+				}
 				else
 				{
 					i++;
@@ -103,8 +112,8 @@ namespace SerialVirtualScreen
 			fs.Close();
 			fs.Dispose();
 			byte[] result = new byte[bytecount];
-			// The result is the first bytecount bytes of dest, so it matches the image only when
-			// the records fill dest from offset 0 without gaps.
+			// bytecount is the end of the highest record, so the result runs from 0x08000000 to
+			// the last data byte; gaps between records are left as 0.
 			Array.Copy(dest, result, result.Length);  //第二d长度应小于第一个的长度，否则运行时报错
 			return result;
 		}

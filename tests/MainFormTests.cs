@@ -87,7 +87,7 @@ namespace SerialVirtualScreen.Tests
 			WaitForScreen(2500);
 		}
 
-		// 600 字节的程序，和它的 hex 文件：扩展地址记录 04，每条 16 字节的数据记录，启动地址记录 05，结束记录
+		// 600 字节的程序；hex 文件：扩展地址记录 04，每条 16 字节的数据记录，启动地址记录 05，结束记录
 		static byte[] Program = Enumerable.Range(0, 600).Select(i => (byte)(i * 7 + 1)).ToArray();
 
 		static string Record(int address, int type, params byte[] data)
@@ -110,11 +110,17 @@ namespace SerialVirtualScreen.Tests
 			return path;
 		}
 
-		static byte[] Hex(string lineEnd)
+		// data 放在 flash 的 start 处：每 64K 一条扩展地址记录 04
+		static byte[] Hex(string lineEnd, int start, byte[] data)
 		{
-			StringBuilder hex = new StringBuilder(Record(0, 4, 0x08, 0x00) + lineEnd);
-			for (int address = 0; address < Program.Length; address += 16)
-				hex.Append(Record(address, 0, Program.Skip(address).Take(16).ToArray()) + lineEnd);
+			StringBuilder hex = new StringBuilder();
+			for (int i = 0; i < data.Length; i += 16)
+			{
+				int address = start + i;
+				if (i == 0 || (address & 0xFFFF) == 0)
+					hex.Append(Record(0, 4, 0x08, (byte)(address >> 16)) + lineEnd);
+				hex.Append(Record(address & 0xFFFF, 0, Enumerable.Range(i, Math.Min(16, data.Length - i)).Select(k => data[k]).ToArray()) + lineEnd);
+			}
 			hex.Append(Record(0, 5, 0x08, 0x00, 0x00, 0x00) + lineEnd);
 			return Encoding.ASCII.GetBytes(hex.Append(Record(0, 1) + lineEnd).ToString());
 		}
@@ -245,7 +251,7 @@ namespace SerialVirtualScreen.Tests
 
 			// 显示串口打开时下载 hex 文件，结束后重新打开显示串口
 			OpenAndWaitForScreen();
-			Assert.Equal(image, Flash(WriteFile(".hex", Hex("\r\n"))));
+			Assert.Equal(image, Flash(WriteFile(".hex", Hex("\r\n", 0, Program))));
 			ResetBoard();
 
 			// 显示串口关闭时下载 bin 文件
@@ -256,14 +262,21 @@ namespace SerialVirtualScreen.Tests
 		}
 
 		[Fact]
-		public void HexToBinReadsLfOnlyFilesLikeCrLf()
+		public void HexToBinPlacesEachRecordAtItsFlashAddress()
 		{
-			string crlf = WriteFile(".hex", Hex("\r\n"));
-			string lf = WriteFile(".hex", Hex("\n"));
+			// 行尾只有换行的文件和回车换行的一样
+			string crlf = WriteFile(".hex", Hex("\r\n", 0, Program));
+			string lf = WriteFile(".hex", Hex("\n", 0, Program));
 			Assert.Equal(Program, (byte[])Invoke("hextobin", crlf));
 			Assert.Equal(Program, (byte[])Invoke("hextobin", lf));
+
+			// 超过 64K、从 0x08030100 开始的程序：高 16 位地址来自记录 04，前面空出的部分补 0
+			byte[] large = Enumerable.Range(0, 70000).Select(i => (byte)(i % 251)).ToArray();
+			string offset = WriteFile(".hex", Hex("\r\n", 0x30100, large));
+			Assert.Equal(new byte[0x30100].Concat(large), (byte[])Invoke("hextobin", offset));
 			File.Delete(crlf);
 			File.Delete(lf);
+			File.Delete(offset);
 		}
 	}
 }
