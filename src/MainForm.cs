@@ -190,10 +190,17 @@ namespace SerialVirtualScreen
 			cmd[0] = cmd1;
 			cmd[1] = cmd2; //连续发送两个字节
 
-			// ReadTimeout is -1 on this port, so the Read blocks until the board answers.
+			// ReadTimeout is 1000 ms on this port; when the board does not answer, 0 is returned.
 			serialPort2.Write(cmd, 0, 2);
-			serialPort2.Read(recv, 0, 1);
-			Thread.Sleep(5);
+			try
+			{
+				serialPort2.Read(recv, 0, 1);
+				Thread.Sleep(5);
+			}
+			catch(TimeoutException)
+			{
+				MessageBox.Show("没有数据！");
+			}
 			return recv[0];
 		}
 		byte sendCmd(byte cmd)
@@ -249,8 +256,15 @@ namespace SerialVirtualScreen
 			serialPort2.Write(checksum, 0, 1);
 
 			Thread.Sleep(5);
-			serialPort2.Read(recv, 0, 1);
-			Thread.Sleep(5);
+			try
+			{
+				serialPort2.Read(recv, 0, 1);
+				Thread.Sleep(5);
+			}
+			catch(TimeoutException)
+			{
+				MessageBox.Show("没有数据！");
+			}
 			return recv[0];
 		}
 		/// <summary>
@@ -276,7 +290,14 @@ namespace SerialVirtualScreen
 			Thread.Sleep(10);
 			serialPort2.Write(writecheck, 0, 1);
 			Thread.Sleep(10);
-			serialPort2.Read(recv, 0, 1);
+			try
+			{
+				serialPort2.Read(recv, 0, 1);
+			}
+			catch(TimeoutException)
+			{
+				MessageBox.Show("没有数据！");
+			}
 
 			return recv[0];
 		}
@@ -301,7 +322,7 @@ namespace SerialVirtualScreen
 
 		/// <summary>
 		/// This releases serialPort1 and reopens the same port with fixed bootloader settings. The
-		/// port list is rescanned, and the first entry after reversing is used.
+		/// port list is rescanned, and the selected port is used while it is still in the list.
 		/// </summary>
 		void openSerialPort2(bool serialPort1Flag)
 		{
@@ -315,11 +336,12 @@ namespace SerialVirtualScreen
 				serialPort1.Close();
 			}
 			
+			string selectedPortName = cmbPortName.Text;
 			string[] myPortNames = SerialPort.GetPortNames();
 			Array.Reverse(myPortNames);
 			cmbPortName.Items.Clear();
 			cmbPortName.Items.AddRange(myPortNames);
-			cmbPortName.SelectedIndex = cmbPortName.Items.Count > 0 ? 0 : -1;
+			cmbPortName.SelectedIndex = cmbPortName.Items.Count > 0 ? Math.Max(0, cmbPortName.Items.IndexOf(selectedPortName)) : -1;
 			
 			serialPort2.PortName = cmbPortName.Text;
 			serialPort2.BaudRate = 115200;			//IAP suport 115200 only
@@ -327,7 +349,7 @@ namespace SerialVirtualScreen
 			serialPort2.DataBits = 8;				//IAP suport 8 databits only
 			serialPort2.StopBits = StopBits.One;	//IAP suport 1 stop bit only
 			// ReceivedBytesThreshold stays at its default of 1: Mono's setter throws NotImplementedException.
-			serialPort2.ReadTimeout = -1;
+			serialPort2.ReadTimeout = 1000;
 
 			
 			serialPort2.Open();
@@ -357,12 +379,12 @@ namespace SerialVirtualScreen
 
 			byte[] buffer=new byte[256];
 			
-			disableAndEnableKeys(false);
 			if(!renewbindata())
 			{
 				MessageBox.Show("请选择文件！");
 				return;
 			}
+			disableAndEnableKeys(false);
 			int blockcount=0;
 			// The block count rounds up. For example, 600 bytes gives 600 / 256 = 2 with a
 			// remainder, so 3 blocks and a buffer of 769 bytes.
@@ -401,80 +423,89 @@ namespace SerialVirtualScreen
 			serialPort2.DtrEnable = false;
 			serialPort2.DiscardInBuffer();
 			
-			// 0x7F is the sync byte; any reply other than 0x79 aborts before anything is erased.
-			if(0x79 != sendCmd(0x7F))//进入BOOTLOADER 返回值
+			try
 			{
-				this.Invoke(MyInvokeType, new object[] { "未能进入 Bootloader！" });
-				return;
-			}
-			else
-			{
-				this.Invoke(MyInvokeType, new object[] { "成功进入Bootloader" });
-			}
-			
-			this.Invoke(MyInvokeType, new object[] { "开始擦除芯片" });
-			if(0x79 != sendCmd(0x43,0xBC))	//执行擦除命令
-			{
-				this.Invoke(MyInvokeType, new object[] { "不能擦除芯片" });
-				return;
-			}
-			// 0xFF, 0x00 selects erase of all pages after the 0x43 erase command.
-			if(0x79 != sendCmd(0xFF,0x00))//校正
-			{
-				this.Invoke(MyInvokeType, new object[] { "擦除芯片失败" });
-				return;
-			}
-			this.Invoke(MyInvokeType, new object[] { "成功擦除芯片" });
-
-
-			//用空白字符填充
-			for(int i=0;i<writedata.Length;i++) writedata[i]=0xFF;
-			Array.Copy(bindata,0,writedata,0,bindata.Length);		
-			
-			this.Invoke(MyInvokeType, new object[] { "开始编程" });
-			while(num<blockcount)
-			{
-				if(!serialPort2.IsOpen) return;
-
-				// The bar steps before each block, so it reaches Maximum as the last block is
-				// sent.
-				progressBar1.PerformStep();
-				if(0x79 != sendCmd(0x31,0xCE))	//执行编程命令
+				// 0x7F is the sync byte; any reply other than 0x79 aborts before anything is erased.
+				if(0x79 != sendCmd(0x7F))//进入BOOTLOADER 返回值
 				{
-					this.Invoke(MyInvokeType, new object[] { "芯片无法编程！" });
+					this.Invoke(MyInvokeType, new object[] { "未能进入 Bootloader！" });
 					return;
 				}
-				if(0x79!=sendAddr(address))
+				else
 				{
-					this.Invoke(MyInvokeType, new object[] { "地址出错！" });
-					return;
+					this.Invoke(MyInvokeType, new object[] { "成功进入Bootloader" });
 				}
-				// Each block is written at the next 256-byte boundary, starting at 0x8000000.
-				address+=DATA_BLOCK_SIZE;//增加地址
-										//复制一块数据 
-				Array.Copy(writedata,num*DATA_BLOCK_SIZE,buffer,0,DATA_BLOCK_SIZE);
-				num++;
-				if(0x79 != sendData(buffer))	//编程两个步骤，先执行编程命令31CE
-				{								//然后发送写的位置、目标文件、结果
-					this.Invoke(MyInvokeType, new object[] { "编程时出错！" });
-					return;
-				}
-				Application.DoEvents();
-			}
-			this.Invoke(MyInvokeType, new object[] { "编程结束" });
-			serialPort2.DiscardInBuffer();
-			serialPort2.Close();
-			disableAndEnableKeys(true);
 			
-			// Only when the display port was open before flashing is it reopened, with the same
-			// DTR and RTS levels as a normal open so the board is not held in reset.
-			if(serialPort1FlagTemp)
+				this.Invoke(MyInvokeType, new object[] { "开始擦除芯片" });
+				if(0x79 != sendCmd(0x43,0xBC))	//执行擦除命令
+				{
+					this.Invoke(MyInvokeType, new object[] { "不能擦除芯片" });
+					return;
+				}
+				// 0xFF, 0x00 selects erase of all pages after the 0x43 erase command.
+				if(0x79 != sendCmd(0xFF,0x00))//校正
+				{
+					this.Invoke(MyInvokeType, new object[] { "擦除芯片失败" });
+					return;
+				}
+				this.Invoke(MyInvokeType, new object[] { "成功擦除芯片" });
+
+
+				//用空白字符填充
+				for(int i=0;i<writedata.Length;i++) writedata[i]=0xFF;
+				Array.Copy(bindata,0,writedata,0,bindata.Length);		
+			
+				this.Invoke(MyInvokeType, new object[] { "开始编程" });
+				while(num<blockcount)
+				{
+					if(!serialPort2.IsOpen) return;
+
+					// The bar steps before each block, so it reaches Maximum as the last block is
+					// sent.
+					progressBar1.PerformStep();
+					if(0x79 != sendCmd(0x31,0xCE))	//执行编程命令
+					{
+						this.Invoke(MyInvokeType, new object[] { "芯片无法编程！" });
+						return;
+					}
+					if(0x79!=sendAddr(address))
+					{
+						this.Invoke(MyInvokeType, new object[] { "地址出错！" });
+						return;
+					}
+					// Each block is written at the next 256-byte boundary, starting at 0x8000000.
+					address+=DATA_BLOCK_SIZE;//增加地址
+											//复制一块数据 
+					Array.Copy(writedata,num*DATA_BLOCK_SIZE,buffer,0,DATA_BLOCK_SIZE);
+					num++;
+					if(0x79 != sendData(buffer))	//编程两个步骤，先执行编程命令31CE
+					{								//然后发送写的位置、目标文件、结果
+						this.Invoke(MyInvokeType, new object[] { "编程时出错！" });
+						return;
+					}
+					Application.DoEvents();
+				}
+				this.Invoke(MyInvokeType, new object[] { "编程结束" });
+			}
+			finally
 			{
-				serialPort1.DtrEnable=false;
-				serialPort1.RtsEnable=true;
-				serialPort1.Open();
-				serialPort1FlagTemp = serialPort1.IsOpen;
-				progressBar1.Value = 0;
+				// Every way out, a failed step and a second click included, closes the bootloader
+				// port and gives the keys back.
+				if(serialPort2.IsOpen)
+					serialPort2.DiscardInBuffer();
+				serialPort2.Close();
+				disableAndEnableKeys(true);
+				
+				// Only when the display port was open before flashing is it reopened, with the same
+				// DTR and RTS levels as a normal open so the board is not held in reset.
+				if(serialPort1FlagTemp)
+				{
+					serialPort1.DtrEnable=false;
+					serialPort1.RtsEnable=true;
+					serialPort1.Open();
+					serialPort1FlagTemp = serialPort1.IsOpen;
+					progressBar1.Value = 0;
+				}
 			}
 		}
 
@@ -744,11 +775,12 @@ namespace SerialVirtualScreen
 		#region 串口打开关闭命令
 		void btnOpenSerialClick(object sender, System.EventArgs e)
 		{
+			string selectedPortName = cmbPortName.Text;
 			string[] myPortNames = SerialPort.GetPortNames();
 			Array.Reverse(myPortNames);
 			cmbPortName.Items.Clear();
 			cmbPortName.Items.AddRange(myPortNames);
-			cmbPortName.SelectedIndex = cmbPortName.Items.Count > 0 ? 0 : -1;
+			cmbPortName.SelectedIndex = cmbPortName.Items.Count > 0 ? Math.Max(0, cmbPortName.Items.IndexOf(selectedPortName)) : -1;
 			this.tsslblPortInfo.Text = string.Format("共检测到{0}个串口设备！", this.cmbPortName.Items.Count);
 			this.progressBar1.Value=0;
 

@@ -9,6 +9,7 @@ using System.Linq;
 using System.IO.Ports;
 using System.Drawing;
 using System.Reflection;
+using System.Runtime.InteropServices;
 using System.Threading;
 using System.Windows.Forms;
 using Xunit;
@@ -27,6 +28,8 @@ namespace SerialVirtualScreen.Tests
 
 		public void Dispose()
 		{
+			// 显示串口用按钮关闭，下一个测试的窗体不会认为它原先是打开的
+			if (Find<Button>("btnOpenSerial").Text == "CLOSE") Click("btnOpenSerial");
 			form.Dispose();
 		}
 
@@ -125,12 +128,65 @@ namespace SerialVirtualScreen.Tests
 			return Encoding.ASCII.GetBytes(hex.Append(Record(0, 1) + lineEnd).ToString());
 		}
 
-		// 模拟“文件...”选中文件，按 ISP下载，返回开发板 flash 中的内容
+		[DllImport("libc")]
+		static extern int kill(int pid, int sig);
+
+		[DllImport("libc")]
+		static extern int symlink(string target, string linkPath);
+
+		// 暂停（SIGSTOP）或继续（SIGCONT）开发板替身：暂停时它对发来的字节不作任何回答
+		static void PauseBoard(bool pause)
+		{
+			string board = Path.Combine(Path.GetDirectoryName(Environment.GetEnvironmentVariable("BOARD_FLASH")), "board");
+			foreach (string dir in Directory.GetDirectories("/proc"))
+			{
+				try
+				{
+					if (File.ReadAllText(dir + "/cmdline").Contains(board))
+						kill(int.Parse(Path.GetFileName(dir)), pause ? 19 : 18);
+				}
+				catch (Exception)
+				{
+				}
+			}
+		}
+
+		// 按下按钮，其间弹出的对话框（MessageBox）都关掉，返回关掉的个数
+		int ClickAndCloseDialogs(string name)
+		{
+			int closed = 0;
+			System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer { Interval = 100 };
+			timer.Tick += delegate
+			{
+				foreach (Form dialog in Application.OpenForms.Cast<Form>().Where(f => f != form).ToArray())
+				{
+					dialog.Close();
+					closed++;
+				}
+			};
+			timer.Start();
+			Click(name);
+			timer.Dispose();
+			return closed;
+		}
+
+		object Field(string name)
+		{
+			return typeof(MainForm).GetField(name, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(form);
+		}
+
+		// 模拟“文件...”选中文件
+		void ChooseFile(string fileName)
+		{
+			typeof(MainForm).GetField("FileName", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(form, fileName);
+		}
+
+		// 选中文件，按 ISP下载，返回开发板 flash 中的内容
 		byte[] Flash(string fileName)
 		{
 			string boardFlash = Environment.GetEnvironmentVariable("BOARD_FLASH");
 			File.Delete(boardFlash);
-			typeof(MainForm).GetField("FileName", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(form, fileName);
+			ChooseFile(fileName);
 			Click("ispDownLoad");
 			File.Delete(fileName);
 			Assert.EndsWith("编程结束", Find<TextBox>("txtLog").Text);
@@ -258,6 +314,59 @@ namespace SerialVirtualScreen.Tests
 			Click("btnOpenSerial");
 			Assert.Equal(image, Flash(WriteFile(".bin", Program)));
 			Click("btnOpenSerial");
+			ResetBoard();
+		}
+
+		[Fact]
+		public void OpenAndIspDownloadUseTheSelectedPort()
+		{
+			ComboBox cmbPortName = Find<ComboBox>("cmbPortName");
+			symlink(cmbPortName.Text, "/dev/ttyUSB9");		//开发板的串口多一个名字，列表中就有两个串口
+			try
+			{
+				string[] ports = SerialPort.GetPortNames();
+				Array.Reverse(ports);
+				cmbPortName.Items.Clear();
+				cmbPortName.Items.AddRange(ports);
+				cmbPortName.SelectedIndex = ports.Length - 1;
+				string port = cmbPortName.Text;
+
+				Flash(WriteFile(".bin", Program));
+				Assert.Equal(port, ((SerialPort)Field("serialPort2")).PortName);
+				Click("btnOpenSerial");
+				Assert.Equal(port + "串口设备打开成功！", Status());
+				ResetBoard();
+			}
+			finally
+			{
+				File.Delete("/dev/ttyUSB9");
+			}
+		}
+
+		[Fact]
+		public void IspDownloadFailuresGiveBackTheControls()
+		{
+			// 没有选择文件：提示后打开按钮仍可用
+			Assert.Equal(1, ClickAndCloseDialogs("ispDownLoad"));
+			Assert.True(Find<Button>("btnOpenSerial").Enabled);
+
+			// 开发板不回答同步字节：读超时后放弃，关闭 bootloader 的串口，重新打开显示串口
+			OpenAndWaitForScreen();
+			string fileName = WriteFile(".bin", Program);
+			ChooseFile(fileName);
+			PauseBoard(true);
+			try
+			{
+				Assert.Equal(1, ClickAndCloseDialogs("ispDownLoad"));
+			}
+			finally
+			{
+				PauseBoard(false);
+				File.Delete(fileName);
+			}
+			Assert.EndsWith("未能进入 Bootloader！", Find<TextBox>("txtLog").Text);
+			Assert.False(((SerialPort)Field("serialPort2")).IsOpen);
+			Assert.True(Find<Button>("btnOpenSerial").Enabled);
 			ResetBoard();
 		}
 
