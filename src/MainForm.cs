@@ -277,7 +277,7 @@ namespace SerialVirtualScreen
 			byte[] recv = new byte[1];
 			byte[] writecheck= new byte[] { 0x00 };
 			byte[] writecmd = new Byte[] { 0xFF };
-			writecmd[0] = (Byte)(0xFF);//数据块
+			writecmd[0] = 0xFF;//数据块
 			writecheck[0] = writecmd[0];//
 			for (int j = 0; j < 256; j++)		//异或校验
 			{
@@ -370,14 +370,11 @@ namespace SerialVirtualScreen
 			
 			MyInvoke MyInvokeType = new MyInvoke(UpdateTextBox);
 			    
-			byte[] data=new byte[2];
-			byte[] recv=new byte[2];
-
 			int num=0;
 			int DATA_BLOCK_SIZE = 256;
 			int address=0x8000000;
 
-			byte[] buffer=new byte[256];
+			byte[] buffer=new byte[DATA_BLOCK_SIZE];
 			
 			if(!renewbindata())
 			{
