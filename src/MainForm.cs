@@ -707,11 +707,11 @@ namespace SerialVirtualScreen
                 int i = -1;
                 // Board screen frames are delimited by 0x02 at the start and 0x03 at the end.
                 // Partial frames stay in ScreenBuff until the end marker arrives in a later read.
-                char a = (char)2;                                        //2
-                char b = (char)3;                                        //3
+                char frameStart = (char)2;                               //2
+                char frameEnd = (char)3;                                 //3
                 ScreenBuff.Append(portReadString);                         //将从串口接收过来的字符串t连写在StringBuilder内容的后面
               
-                    i = ScreenBuff.ToString().IndexOf(a);                      //返回ScreenBuff字符串中2的位置
+                    i = ScreenBuff.ToString().IndexOf(frameStart);                      //返回ScreenBuff字符串中2的位置
                     if(i==-1)
                     {
                         return;
@@ -723,7 +723,7 @@ namespace SerialVirtualScreen
                         ScreenBuff.Remove(0, i);                           //数据保留2之后的，之前的全部删掉
                     }
               
-				j = ScreenBuff.ToString().IndexOf(b);
+				j = ScreenBuff.ToString().IndexOf(frameEnd);
 				if(j!=-1)
 				{
 					// For example, buffer "\x02ABC\x03" gives j = 4 and show = "ABC".
